@@ -50,16 +50,16 @@ namespace PersonBinding {
                 return result;
             }
             else {
-                int firstAge = 0;
+                int ageResult = 0;
                 if ((firstPerson.Age < secondPerson.Age)) {
-                    firstAge = -1;
+                    ageResult = -1;
                 }
                 else {
                     if ((firstPerson.Age > secondPerson.Age)) {
-                        firstAge = 1;
+                        ageResult = 1;
                     }
                 }
-                return firstAge;
+                return ageResult;
             }
         }
     }
