@@ -111,8 +111,8 @@ namespace PersonBinding {
     
     public class PersonsSource : System.Windows.Data.ArrayListDataCollection {
         public PersonsSource() {
-            ((System.Collections.ArrayList)(this)).Add(new Person("John", 10));
-            ((System.Collections.ArrayList)(this)).Add(new Person("Tom", 8));
+            this.Add(new Person("John", 10));
+            this.Add(new Person("Tom", 8));
         }
     }
 }

@@ -76,7 +76,7 @@ namespace PersonBinding {
             person.Age = (person.Age + 1);
         }
         private void addPersonButton_Click(object sender, System.Windows.Controls.ClickEventArgs e) {
-            ((System.Collections.ArrayList)((PersonsSource)(this.gridPanel.DataContext))).Add(new Person("Chris", 34));
+            ((PersonsSource)(this.gridPanel.DataContext)).Add(new Person("Chris", 34));
         }
         private void sortButton_Click(object sender, System.Windows.Controls.ClickEventArgs e) {
             System.Windows.Data.ArrayListCollectionView view = ((System.Windows.Data.ArrayListCollectionView)(System.Windows.Data.Binding.GetView(this.gridPanel.DataContext)));
