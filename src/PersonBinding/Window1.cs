@@ -112,8 +112,7 @@ namespace PersonBinding {
         private void _InitializeThis() {
             System.Windows.Resources.ResourceLoaderService resources = ((System.Windows.Resources.ResourceLoaderService)(this.GetService(typeof(System.Windows.Resources.ResourceLoaderService))));
             resources.RegisterResourceLoader(new Generated.ResourceLoader());
-            System.Windows.Application app = ((System.Windows.Application)(this));
-            app.StartingUp += new System.Windows.Application.StartingUpCancelEventHandler(this.AppStartingUp);
+            this.StartingUp += new System.Windows.Application.StartingUpCancelEventHandler(this.AppStartingUp);
             System.IO.MemoryStream memory = Generated.ResourceLoader.GetStreamResource("PersonBinding.g", "myapp.baml");
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             System.Windows.Serialization.ParserContext parserContext = new System.Windows.Serialization.ParserContext();
