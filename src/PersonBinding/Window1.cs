@@ -142,11 +142,11 @@ namespace Generated {
                 case "window1.xaml":
                     return new PersonBinding.Window1();
                 case "app.ico":
-                    System.IO.MemoryStream m0 = GetStreamResource("PersonBinding.g", resId);
-                    System.Windows.Resources.StreamResourceInfo rInfo0 = new System.Windows.Resources.StreamResourceInfo();
-                    rInfo0.Stream = m0;
-                    rInfo0.ContentType = "image/ico";
-                    return rInfo0;
+                    System.IO.MemoryStream memory = GetStreamResource("PersonBinding.g", resId);
+                    System.Windows.Resources.StreamResourceInfo resourceInfo = new System.Windows.Resources.StreamResourceInfo();
+                    resourceInfo.Stream = memory;
+                    resourceInfo.ContentType = "image/ico";
+                    return resourceInfo;
             }
             return null;
         }
