@@ -134,8 +134,7 @@ namespace Generated {
                 _resourceManager = new System.Windows.Resources.TrustedResourceManager(baseName, executingAssembly);
             }
             byte[] bytes = ((byte[])(_resourceManager.GetObject(resId)));
-            System.IO.MemoryStream memory = new System.IO.MemoryStream(bytes);
-            return memory;
+            return new System.IO.MemoryStream(bytes);
         }
         object System.Windows.Resources.IResourceLoader.LoadResource(string resId) {
             switch (resId) {
